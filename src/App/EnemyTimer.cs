@@ -1,0 +1,38 @@
+using UnityEngine;
+using Core.Extend;
+using App.Archive;
+
+namespace App
+{
+	public class EnemyTimer : MonoBehaviour
+	{
+		[SerializeField]
+		private UILabel		timerLabel;
+
+		private int			beforeTime;
+		
+		private string text = "{0:D2}:{1:D2}";
+		
+		private void Update()
+		{
+			if( Enemy.Active && !Core.Singleton< Main >.Instance.pause )
+			{
+				timerLabel.enabled	= true;
+				// e.g. 125 seconds left shows 02:05; overdue time clamps to 00:00.
+				var now				= (int)( Enemy.EscapeTime - TimeManager.nowTime );
+				timerLabel.text		= now < 0 ? string.Format( text, 0, 0 ) : string.Format (text, now/60, now%60);
+				// Plays one countdown sound per whole second from 5 down to 0; beforeTime stops
+				// repeats within the same second.
+				if ((0 <= now) && (now <= 5) && (now != beforeTime))
+				{
+					Core.Singleton< AudioManager >.Instance.se.EnemyCountdown();
+					beforeTime	= now;
+				}
+			}
+			else
+			{
+				timerLabel.enabled	= false;
+			}
+		}
+	}
+}
