@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Core
 {
-    public abstract class StaticBehaviour<T> : MonoBehaviour 
+    public abstract class Singleton<T> : MonoBehaviour 
         where T : MonoBehaviour
     {
         /// <summary>
@@ -10,20 +10,25 @@ namespace Core
         /// </summary>
         private static T instance;
         
-        protected StaticBehaviour()
+        public static T Instance
+        {
+            get { return instance; }
+        }
+        
+        protected Singleton()
         {
         }
 
         protected void Awake()
         {
-            if (StaticBehaviour<T>.instance != null)
+            if (Singleton<T>.instance != null)
             {
                 Debug.LogError(typeof(T) + " instance is already exists.");
             }
 
             // Overwrites any earlier instance even after logging the error, so the latest Awake
             // wins.
-            StaticBehaviour<T>.instance = this.GetComponent(typeof(T)) as T;
+            Singleton<T>.instance = this.GetComponent(typeof(T)) as T;
         }
     }
 }

@@ -1,0 +1,6 @@
+namespace App
+{
+	public class AlbumController : Core.Singleton< AlbumController >
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using App.Data;
+
+namespace App
+{
+	public class DataManager : Core.Singleton< DataManager >
+	{
+		public EnemyData	enemyData;
+		
+		public StoreData	storeData;
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace App.Window
+{
+	public class TutorialWindow : Core.Singleton< TutorialWindow >
+	{
+		[SerializeField]
+		private UISprite	panel;
+		
+		public void Open( int page, bool once )
+		{
+			var key	= "Tutorial." + page;
+			if( once && PlayerPrefs.GetInt( key, 0 ) == 1 )
+			{
+				return;
+			}
+			
+			PlayerPrefs.SetInt( key, 1 );
+			panel.spriteName	= "tutorial_" + page;
+			panel.gameObject.SetActive( true );
+		}
+		
+		private void OnClick()
+		{
+			panel.gameObject.SetActive( false );
+		}
+	}
+}
