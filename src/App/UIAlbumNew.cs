@@ -14,10 +14,6 @@ namespace App
 		
 		private	int	counter = 0;
 		
-		public UIAlbumNew()
-		{
-			
-		}
 		private void Awake()
 		{
 			sprite	= this.GetComponent< UISprite >();

@@ -15,20 +15,16 @@ namespace Core
             get { return instance; }
         }
         
-        protected Singleton()
-        {
-        }
-
         protected void Awake()
         {
-            if (Singleton<T>.instance != null)
+            if (instance != null)
             {
                 Debug.LogError(typeof(T) + " instance is already exists.");
             }
 
             // Overwrites any earlier instance even after logging the error, so the latest Awake
             // wins.
-            Singleton<T>.instance = this.GetComponent(typeof(T)) as T;
+            instance = GetComponent<T>();
         }
     }
 }

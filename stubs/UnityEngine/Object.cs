@@ -72,8 +72,6 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 
 		public T GetComponent< T >() { return gameObject.GetComponent< T >(); }
-
-		public Component GetComponent( System.Type type ) { return gameObject.GetComponent( type ); }
 	}
 
 	public class Behaviour : Component
