@@ -22,8 +22,8 @@ namespace App
 				timerLabel.enabled	= true;
 				// Seconds left of a 60-second window from CatSummonStartTime; e.g. 75 remaining
 				// shows 01:15, and a negative value shows 00:00.
-				var now				= (int)( Archive.Item.CatSummonStartTime + 60 - TimeManager.nowTime );
-				timerLabel.text		= now < 0 ? string.Format( text, 0, 0 ) : string.Format (text, now/60, now%60);
+				var remaining		= (int)( Archive.Item.CatSummonStartTime + 60 - TimeManager.nowTime );
+				timerLabel.text		= remaining < 0 ? string.Format( text, 0, 0 ) : string.Format (text, remaining/60, remaining%60);
 				icon.SetActive( true );
 			}
 			else

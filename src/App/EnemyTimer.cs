@@ -19,14 +19,14 @@ namespace App
 			{
 				timerLabel.enabled	= true;
 				// e.g. 125 seconds left shows 02:05; overdue time clamps to 00:00.
-				var now				= (int)( Enemy.EscapeTime - TimeManager.nowTime );
-				timerLabel.text		= now < 0 ? string.Format( text, 0, 0 ) : string.Format (text, now/60, now%60);
+				var remaining		= (int)( Enemy.EscapeTime - TimeManager.nowTime );
+				timerLabel.text		= remaining < 0 ? string.Format( text, 0, 0 ) : string.Format (text, remaining/60, remaining%60);
 				// Plays one countdown sound per whole second from 5 down to 0; beforeTime stops
 				// repeats within the same second.
-				if ((0 <= now) && (now <= 5) && (now != beforeTime))
+				if ((0 <= remaining) && (remaining <= 5) && (remaining != beforeTime))
 				{
 					Core.Singleton< AudioManager >.Instance.se.EnemyCountdown();
-					beforeTime	= now;
+					beforeTime	= remaining;
 				}
 			}
 			else
