@@ -29,7 +29,7 @@ namespace App
 				
 				SetLocalScale( sprite, scale );
 				
-				yield return new UnityEngine.WaitForSeconds( 0.05f );
+				yield return new WaitForSeconds( 0.05f );
 			}
 			
 			SetLocalScale( sprite, 1f );

@@ -167,7 +167,7 @@ namespace App
 		/// Shrinks to a small scale rather than zero, keeping the transform non-degenerate during
 		/// the tween.
 		/// </summary>
-		private static readonly Vector3	DisableScale	= new UnityEngine.Vector3( 0.01f, 0.01f, 0.01f );
+		private static readonly Vector3	DisableScale	= new Vector3( 0.01f, 0.01f, 0.01f );
 		
 		private void SetText()
 		{
