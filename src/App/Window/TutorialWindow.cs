@@ -10,12 +10,12 @@ namespace App.Window
 		public void Open( int page, bool once )
 		{
 			var key	= "Tutorial." + page;
-			if( once && PlayerPrefs.GetInt( key, 0 ) == 1 )
+			if( once && Archive.Prefs.GetBool( key ) )
 			{
 				return;
 			}
 			
-			PlayerPrefs.SetInt( key, 1 );
+			Archive.Prefs.SetBool( key, true );
 			panel.spriteName	= "tutorial_" + page;
 			panel.gameObject.SetActive( true );
 		}
